@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class startgame : MonoBehaviour
+	{
+		public startgame()
+	{	
+
+
+	}
+	public void Menu_goto(string sceneName)
+	{
+		
+		// Loads by name, so the scene must be in the build settings.
+		Application.LoadLevel(sceneName);
+	}
+
+
+
+}
