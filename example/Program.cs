@@ -68,7 +68,6 @@ public static class Program
 		s.scoreIncreasing = true;
 		foreach (var tag in new[] { "Eat", "donteat" })
 		{
-			// A prefab: kept out of the running scene.
 			var item = new GameObject(tag) { tag = tag };
 			item.AddComponent<Collider>();
 			Engine.objects.Remove(item);

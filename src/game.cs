@@ -33,6 +33,7 @@ public class game : MonoBehaviour
 	void FixedUpdate () 
 	{
 	player.transform.localScale -= new Vector3 (0.002f,0.002f,0.002f);
+		if (!theScore.scoreIncreasing) return;
 
 
 		// Magnitude of a uniform scale s is s times the square root of 3, so 0.1 means about 0.058

@@ -120,7 +120,7 @@ namespace UnityEngine
 	}
 
 	public record struct Touch(Vector2 position, TouchPhase phase);
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Stationary }
 	public static class Screen { public static int width = 800; }
 
 	public static class PlayerPrefs
@@ -148,12 +148,12 @@ namespace UnityEngine
 		}
 	}
 
-	// Each frame: Start, FixedUpdate every 0.02 s of game time, Update, coroutines, a scene load.
+	// Each frame: Start, FixedUpdate every 0.02 s, Update, coroutines, a scene load.
 	public static class Engine
 	{
 		public static List<GameObject> objects = new();
 		internal static string pending;
-		internal static List<(MonoBehaviour owner, IEnumerator routine, double until)> routines = new();
+		public static List<(MonoBehaviour owner, IEnumerator routine, double until)> routines = new();
 		static double fixedTime;
 
 		static void Send(string message)

@@ -59,6 +59,7 @@ public class JobTests
 		Assert.EndsWith(" afterPugtwo", output.Trim());
 		Assert.Single(Regex.Matches(output, @"Score \d+").Select(m => m.Value).Distinct());
 		Assert.DoesNotContain(Engine.objects, o => o.name == "Pug");
+		Assert.Single(Engine.routines, r => r.owner is game);
 		Assert.Matches(" afterPug\n.* afterPug\nboom!\nHome\n$", Play("click Game;run 72;" + Hits("Eat", 30) + "run 1;run 170;run 20"));
 	}
 
