@@ -2,13 +2,6 @@ using UnityEngine;
 
 public class Touch : MonoBehaviour 
 {
-
-
-	public Touch(){
-		
-	
-	}
-	
 	void FixedUpdate ()
 	{
 		// Same logic as movetwo but at 9 units per second, and checked per physics step.

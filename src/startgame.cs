@@ -2,11 +2,6 @@ using UnityEngine;
 
 public class startgame : MonoBehaviour
 	{
-		public startgame()
-	{	
-
-
-	}
 	public void Menu_goto(string sceneName)
 	{
 		
